@@ -288,7 +288,7 @@ namespace Requirement
 			// menuItem2
 			// 
 			this.menuItem2.Index = 1;
-			this.menuItem2.Text = "&Dlelte Requirement";
+			this.menuItem2.Text = "&Delete Requirement";
 			this.menuItem2.Click += new System.EventHandler(this.menuItem2_Click);
 			// 
 			// menuItem3
@@ -412,6 +412,8 @@ namespace Requirement
 			if (b.ShowDialog() == DialogResult.OK)
 			{
 				handler.save(b.FileName);
+				XmlDatabaseFile = b.FileName;
+				this.Text = "Requirement - " + XmlDatabaseFile;
 			}
 		}
 
