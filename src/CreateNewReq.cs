@@ -178,10 +178,8 @@ namespace Requirement
 		protected override void OnPaint(System.Windows.Forms.PaintEventArgs pea)
 		{
 			Graphics g=pea.Graphics;
-			// The brush is not disposed here, so each repaint creates a new GDI brush.
-			System.Drawing.Drawing2D.HatchBrush b = new System.Drawing.Drawing2D.HatchBrush(System.Drawing.Drawing2D.HatchStyle.NarrowHorizontal, System.Drawing.Color.WhiteSmoke, this.BackColor);
-			
-			g.FillRectangle(b, this.ClientRectangle);
+			using (System.Drawing.Drawing2D.HatchBrush b = new System.Drawing.Drawing2D.HatchBrush(System.Drawing.Drawing2D.HatchStyle.NarrowHorizontal, System.Drawing.Color.WhiteSmoke, this.BackColor))
+				g.FillRectangle(b, this.ClientRectangle);
 
 		}
 	}
