@@ -17,16 +17,16 @@ namespace Requirement
 		private ListView lv = new ListView();
 		private string XmlDatabaseFile = "temp";
 		private MainMenu mainMenu1;
-		private MenuItem menuItem1;
-		private MenuItem menuItem2;
-		private MenuItem menuItem3;
+		private MenuItem newRequirementMenuItem;
+		private MenuItem deleteRequirementMenuItem;
+		private MenuItem searchMenuItem;
         private ToolTip toolTip1;
-		private MenuItem menuItem4;
-		private MenuItem menuItem5;
-		private MenuItem menuItem6;
-		private MenuItem menuItem7;
-		private MenuItem menuItem8;
-		private MenuItem menuItem9;
+		private MenuItem fileMenuItem;
+		private MenuItem saveMenuItem;
+		private MenuItem saveAsMenuItem;
+		private MenuItem loadMenuItem;
+		private MenuItem separatorMenuItem;
+		private MenuItem editMenuItem;
 		private System.ComponentModel.IContainer components;
 
 		/// <summary>
@@ -37,9 +37,9 @@ namespace Requirement
 			InitializeComponent();
 
 			mainMenu1 = new MainMenu();
-			this.menuItem1 = new MenuItem();
-			this.menuItem2 = new MenuItem();
-			this.menuItem3 = new MenuItem();
+			this.newRequirementMenuItem = new MenuItem();
+			this.deleteRequirementMenuItem = new MenuItem();
+			this.searchMenuItem = new MenuItem();
 
 			lv.Parent = this;
 			lv.BackColor = System.Drawing.Color.Ivory;
@@ -220,82 +220,82 @@ namespace Requirement
 		{
 			this.components = new System.ComponentModel.Container();
 			this.mainMenu1 = new System.Windows.Forms.MainMenu();
-			this.menuItem4 = new System.Windows.Forms.MenuItem();
-			this.menuItem5 = new System.Windows.Forms.MenuItem();
-			this.menuItem6 = new System.Windows.Forms.MenuItem();
-			this.menuItem7 = new System.Windows.Forms.MenuItem();
-			this.menuItem8 = new System.Windows.Forms.MenuItem();
-			this.menuItem9 = new System.Windows.Forms.MenuItem();
-			this.menuItem1 = new System.Windows.Forms.MenuItem();
-			this.menuItem2 = new System.Windows.Forms.MenuItem();
-			this.menuItem3 = new System.Windows.Forms.MenuItem();
+			this.fileMenuItem = new System.Windows.Forms.MenuItem();
+			this.saveMenuItem = new System.Windows.Forms.MenuItem();
+			this.saveAsMenuItem = new System.Windows.Forms.MenuItem();
+			this.loadMenuItem = new System.Windows.Forms.MenuItem();
+			this.separatorMenuItem = new System.Windows.Forms.MenuItem();
+			this.editMenuItem = new System.Windows.Forms.MenuItem();
+			this.newRequirementMenuItem = new System.Windows.Forms.MenuItem();
+			this.deleteRequirementMenuItem = new System.Windows.Forms.MenuItem();
+			this.searchMenuItem = new System.Windows.Forms.MenuItem();
 			this.toolTip1 = new System.Windows.Forms.ToolTip(this.components);
 			// 
 			// mainMenu1
 			// 
 			this.mainMenu1.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
-																					  this.menuItem4,
-																					  this.menuItem9,
-																					  this.menuItem3});
+																					  this.fileMenuItem,
+																					  this.editMenuItem,
+																					  this.searchMenuItem});
 			// 
-			// menuItem4
+			// fileMenuItem
 			// 
-			this.menuItem4.Index = 0;
-			this.menuItem4.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
-																					  this.menuItem5,
-																					  this.menuItem6,
-																					  this.menuItem7,
-																					  this.menuItem8});
-			this.menuItem4.Text = "&File";
+			this.fileMenuItem.Index = 0;
+			this.fileMenuItem.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+																					  this.saveMenuItem,
+																					  this.saveAsMenuItem,
+																					  this.loadMenuItem,
+																					  this.separatorMenuItem});
+			this.fileMenuItem.Text = "&File";
 			// 
-			// menuItem5
+			// saveMenuItem
 			// 
-			this.menuItem5.Index = 0;
-			this.menuItem5.Text = "Save";
-			this.menuItem5.Click += new System.EventHandler(this.menuItem5_Click);
+			this.saveMenuItem.Index = 0;
+			this.saveMenuItem.Text = "Save";
+			this.saveMenuItem.Click += new System.EventHandler(this.saveMenuItem_Click);
 			// 
-			// menuItem6
+			// saveAsMenuItem
 			// 
-			this.menuItem6.Index = 1;
-			this.menuItem6.Text = "Save as";
-			this.menuItem6.Click += new System.EventHandler(this.menuItem6_Click);
+			this.saveAsMenuItem.Index = 1;
+			this.saveAsMenuItem.Text = "Save as";
+			this.saveAsMenuItem.Click += new System.EventHandler(this.saveAsMenuItem_Click);
 			// 
-			// menuItem7
+			// loadMenuItem
 			// 
-			this.menuItem7.Index = 2;
-			this.menuItem7.Text = "Load";
-			this.menuItem7.Click += new System.EventHandler(this.menuItem7_Click);
+			this.loadMenuItem.Index = 2;
+			this.loadMenuItem.Text = "Load";
+			this.loadMenuItem.Click += new System.EventHandler(this.loadMenuItem_Click);
 			// 
-			// menuItem8
+			// separatorMenuItem
 			// 
-			this.menuItem8.Index = 3;
-			this.menuItem8.Text = "-";
+			this.separatorMenuItem.Index = 3;
+			this.separatorMenuItem.Text = "-";
 			// 
-			// menuItem9
+			// editMenuItem
 			// 
-			this.menuItem9.Index = 1;
-			this.menuItem9.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
-																					  this.menuItem1,
-																					  this.menuItem2});
-			this.menuItem9.Text = "&Edit";
+			this.editMenuItem.Index = 1;
+			this.editMenuItem.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+																					  this.newRequirementMenuItem,
+																					  this.deleteRequirementMenuItem});
+			this.editMenuItem.Text = "&Edit";
 			// 
-			// menuItem1
+			// newRequirementMenuItem
 			// 
-			this.menuItem1.Index = 0;
-			this.menuItem1.Text = "&New Requirement";
-			this.menuItem1.Click += new System.EventHandler(this.menuItem1_Click);
+			this.newRequirementMenuItem.Index = 0;
+			this.newRequirementMenuItem.Text = "&New Requirement";
+			this.newRequirementMenuItem.Click += new System.EventHandler(this.newRequirementMenuItem_Click);
 			// 
-			// menuItem2
+			// deleteRequirementMenuItem
 			// 
-			this.menuItem2.Index = 1;
-			this.menuItem2.Text = "&Delete Requirement";
-			this.menuItem2.Click += new System.EventHandler(this.menuItem2_Click);
+			this.deleteRequirementMenuItem.Index = 1;
+			this.deleteRequirementMenuItem.Text = "&Delete Requirement";
+			this.deleteRequirementMenuItem.Click += new System.EventHandler(this.deleteRequirementMenuItem_Click);
 			// 
-			// menuItem3
+			// searchMenuItem
 			// 
-			this.menuItem3.Index = 2;
-			this.menuItem3.Text = "&Search";
-			this.menuItem3.Click += new System.EventHandler(this.menuItem3_Click);
+			this.searchMenuItem.Index = 2;
+			this.searchMenuItem.Text = "&Search";
+			this.searchMenuItem.Click += new System.EventHandler(this.searchMenuItem_Click);
 			// 
 			// toolTip1
 			// 
@@ -325,7 +325,7 @@ namespace Requirement
 			Application.Run(new Form1());
 		}
 
-		private void menuItem1_Click(object sender, System.EventArgs e)
+		private void newRequirementMenuItem_Click(object sender, System.EventArgs e)
 		{
 			// The dialog reports 'A', 'B' or the initial ' '. A blank type, meaning the window was
 			// closed without choosing, creates nothing.
@@ -347,7 +347,7 @@ namespace Requirement
 			}
 		}
 
-		private void menuItem3_Click(object sender, System.EventArgs e)
+		private void searchMenuItem_Click(object sender, System.EventArgs e)
 		{
 			SearchForm s = new SearchForm();
 			s.ShowDialog();
@@ -374,7 +374,7 @@ namespace Requirement
 				MessageBox.Show("Sorry, can't find any matching requirement");
 		}
 
-		private void menuItem2_Click(object sender, System.EventArgs e)
+		private void deleteRequirementMenuItem_Click(object sender, System.EventArgs e)
 		{
 			// FocusedItem is used rather than the selection, so only one row is removed even when
 			// several are selected.
@@ -392,11 +392,11 @@ namespace Requirement
 			}
 		}
 
-		private void menuItem5_Click(object sender, System.EventArgs e)
+		private void saveMenuItem_Click(object sender, System.EventArgs e)
 		{
 			// "temp" means no file has been named yet, so Save falls through to Save as.
 			if (XmlDatabaseFile == "temp")
-				menuItem6_Click(this, EventArgs.Empty);
+				saveAsMenuItem_Click(this, EventArgs.Empty);
 			else
 			{
 				handler.save("");
@@ -404,7 +404,7 @@ namespace Requirement
 			}
 		}
 
-		private void menuItem6_Click(object sender, System.EventArgs e)
+		private void saveAsMenuItem_Click(object sender, System.EventArgs e)
 		{
 			SaveFileDialog b = new SaveFileDialog();
 			b.AddExtension = true;
@@ -417,7 +417,7 @@ namespace Requirement
 			}
 		}
 
-		private void menuItem7_Click(object sender, System.EventArgs e)
+		private void loadMenuItem_Click(object sender, System.EventArgs e)
 		{
 			// The current data is saved before a different file replaces it.
 			handler.save("");
