@@ -6,7 +6,7 @@ using System.Windows.Forms;
 namespace Requirement
 {
 	/// <summary>
-	/// Summary description for Form2.
+	/// Summary description for CreateNewReq.
 	/// </summary>
 	public class CreateNewReq  : System.Windows.Forms.Form
 	{
@@ -87,7 +87,7 @@ namespace Requirement
 			this.A.TabIndex = 0;
 			this.A.TabStop = true;
 			this.A.Text = "A";
-			this.A.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLabel1_LinkClicked);
+			this.A.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.A_LinkClicked);
 			// 
 			// B
 			// 
@@ -100,7 +100,7 @@ namespace Requirement
 			this.B.TabIndex = 1;
 			this.B.TabStop = true;
 			this.B.Text = "B";
-			this.B.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLabel1_LinkClicked_1);
+			this.B.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.B_LinkClicked);
 			// 
 			// linkLabel1
 			// 
@@ -151,7 +151,7 @@ namespace Requirement
 		}
 		#endregion
 
-		private void linkLabel1_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
+		private void A_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
 		{
 			type = 'A';
 			this.Close();
@@ -161,7 +161,7 @@ namespace Requirement
 		/// Item 0 of the list is taken to be the "derived" choice. It may only be checked alone;
 		/// otherwise the checked items become the parents.
 		/// </summary>
-		private void linkLabel1_LinkClicked_1(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
+		private void B_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
 		{
 			if (checkedListBox1.CheckedItems.Count == 0)
 				MessageBox.Show("You should choice at least one A-spec requirement or just choice DERIVED");

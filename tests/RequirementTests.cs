@@ -83,7 +83,7 @@ namespace Requirement.Tests
 			XmlHandler handler = load();
 			CreateNewReq dialog = new CreateNewReq(handler.NodeCollection());
 			((CheckedListBox)dialog.Controls["checkedListBox1"]).SetItemChecked(1, true);
-			typeof(CreateNewReq).GetMethod("linkLabel1_LinkClicked_1", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, new object[] { null, null });
+			typeof(CreateNewReq).GetMethod("B_LinkClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, new object[] { null, null });
 			Assert.Equal('B', dialog.RequirementType());
 
 			handler.createNode('B', dialog.getDerivFrom());
