@@ -57,13 +57,13 @@ namespace Requirement
 
 
 			this.Closing += new System.ComponentModel.CancelEventHandler(saveAllData);
-			DemoFunction();
+			loadDefaultFile();
 		}
 		/// <summary>
 		/// Builds the view from default.xml at startup and marks it as the current file, so later
 		/// plain saves go back to it.
 		/// </summary>
-		private void DemoFunction()
+		private void loadDefaultFile()
 		{
 			lv.Clear();
 			handler = new XmlHandler();
