@@ -79,8 +79,8 @@ namespace Requirement
 			// A
 			// 
 			this.A.BackColor = System.Drawing.Color.Transparent;
-			this.A.Font = new System.Drawing.Font("Times New Roman", 90F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			this.A.LinkColor = System.Drawing.Color.FromArgb(((int)(((byte)(128)))), ((int)(((byte)(128)))), ((int)(((byte)(255)))));
+			this.A.Font = new System.Drawing.Font("Times New Roman", 90F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
+			this.A.LinkColor = System.Drawing.Color.FromArgb(128, 128, 255);
 			this.A.Location = new System.Drawing.Point(80, 24);
 			this.A.Name = "A";
 			this.A.Size = new System.Drawing.Size(136, 144);
@@ -92,8 +92,8 @@ namespace Requirement
 			// B
 			// 
 			this.B.BackColor = System.Drawing.Color.Transparent;
-			this.B.Font = new System.Drawing.Font("Times New Roman", 90F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			this.B.LinkColor = System.Drawing.Color.FromArgb(((int)(((byte)(128)))), ((int)(((byte)(128)))), ((int)(((byte)(255)))));
+			this.B.Font = new System.Drawing.Font("Times New Roman", 90F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
+			this.B.LinkColor = System.Drawing.Color.FromArgb(128, 128, 255);
 			this.B.Location = new System.Drawing.Point(328, 24);
 			this.B.Name = "B";
 			this.B.Size = new System.Drawing.Size(136, 144);
@@ -120,7 +120,7 @@ namespace Requirement
 			// 
 			this.label1.AutoSize = true;
 			this.label1.BackColor = System.Drawing.Color.Transparent;
-			this.label1.Font = new System.Drawing.Font("Times New Roman", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
+			this.label1.Font = new System.Drawing.Font("Times New Roman", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
 			this.label1.ForeColor = System.Drawing.Color.DarkSlateGray;
 			this.label1.Location = new System.Drawing.Point(80, 184);
 			this.label1.Name = "label1";

@@ -306,9 +306,9 @@ namespace Requirement
 			// Form1
 			// 
 			this.AutoScaleBaseSize = new System.Drawing.Size(6, 15);
-			this.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(192)))), ((int)(((byte)(192)))), ((int)(((byte)(255)))));
+			this.BackColor = System.Drawing.Color.FromArgb(192, 192, 255);
 			this.ClientSize = new System.Drawing.Size(762, 417);
-			this.Font = new System.Drawing.Font("Times New Roman", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
+			this.Font = new System.Drawing.Font("Times New Roman", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
 			this.Menu = this.mainMenu1;
 			this.Name = "Form1";
 			this.Text = "Form1";

@@ -232,7 +232,7 @@ namespace Requirement
 																		  this.creationBox,
 																		  this.modificationBox,
 																		  this.deriveList});
-			this.Font = new System.Drawing.Font("Times New Roman", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
+			this.Font = new System.Drawing.Font("Times New Roman", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
 			this.Name = "RequirementForm";
 			this.Text = "RequirementForm";
 			this.ResumeLayout(false);

@@ -107,7 +107,7 @@ namespace Requirement
 																		  this.radioButton2,
 																		  this.radioButton1,
 																		  this.textBox1});
-			this.Font = new System.Drawing.Font("Times New Roman", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
+			this.Font = new System.Drawing.Font("Times New Roman", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
 			this.Name = "SearchForm";
 			this.Text = "Search";
 			this.ResumeLayout(false);
