@@ -177,9 +177,8 @@ namespace Requirement
 		}
 		protected override void OnPaint(System.Windows.Forms.PaintEventArgs pea)
 		{
-			Graphics g=pea.Graphics;
 			using (System.Drawing.Drawing2D.HatchBrush b = new System.Drawing.Drawing2D.HatchBrush(System.Drawing.Drawing2D.HatchStyle.NarrowHorizontal, System.Drawing.Color.WhiteSmoke, this.BackColor))
-				g.FillRectangle(b, this.ClientRectangle);
+				pea.Graphics.FillRectangle(b, this.ClientRectangle);
 
 		}
 	}

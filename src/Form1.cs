@@ -80,7 +80,7 @@ namespace Requirement
 		
 			// Column width is ten pixels per character of the padded header text, so " No. " (5
 			// characters) gets 50 pixels.
-			for (int i=0; i<5; i++)
+			for (int i=0; i<columns.Length; i++)
 				lv.Columns.Add(columns[i], columns[i].Length * 10, HorizontalAlignment.Center);
 
 			lv.ColumnClick += new ColumnClickEventHandler(listViewSort);
@@ -121,7 +121,7 @@ namespace Requirement
 				"Last Modification"
 			};
 		
-			for (int i=0; i<5; i++)
+			for (int i=0; i<columns.Length; i++)
 				lv.Columns.Add(columns[i], columns[i].Length * 10, HorizontalAlignment.Center);
 
 			// Each load attaches another ColumnClick handler, so after several loads one click
