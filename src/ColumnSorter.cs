@@ -12,7 +12,7 @@ namespace Requirement
 		/// <summary>
 		/// Index into SubItems, where 0 is the item's own text; it is set from the clicked column.
 		/// </summary>
-		public int CurrentColumn = 0;// record wich coloumn We are sorting by
+		public int CurrentColumn = 0;// record which column we are sorting by
 		public int Compare(object x, object y)
 		{
 			ListViewItem lvx = (ListViewItem)x;

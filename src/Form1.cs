@@ -133,7 +133,7 @@ namespace Requirement
 			updateList();
 		}
 
-		// Save data to default xml file when closing the program
+		// Save data to the current xml file when closing the program
 		private void saveAllData(object obj, System.ComponentModel.CancelEventArgs e)
 		{
 
