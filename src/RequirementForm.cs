@@ -13,13 +13,13 @@ namespace Requirement
 	{
 
 		private XmlNode requirement;
-		private System.Windows.Forms.Label label1;
-		private System.Windows.Forms.Label label2;
-		private System.Windows.Forms.Label label3;
-		private System.Windows.Forms.Label label4;
-		private System.Windows.Forms.Label label5;
-		private System.Windows.Forms.Label label6;
-		private System.Windows.Forms.Label label7;
+		private System.Windows.Forms.Label numberLabel;
+		private System.Windows.Forms.Label levelLabel;
+		private System.Windows.Forms.Label titleLabel;
+		private System.Windows.Forms.Label priorityLabel;
+		private System.Windows.Forms.Label creationLabel;
+		private System.Windows.Forms.Label modificationLabel;
+		private System.Windows.Forms.Label deriveLabel;
 		private TextBox numberBox;
 		private TextBox levelBox;
 		private TextBox titleBox;
@@ -45,7 +45,7 @@ namespace Requirement
 			this.Text = "Requirement " + numberBox.Text;
 
 			// Only a B requirement derives from others
-			label7.Visible = deriveList.Visible = (levelBox.Text == "B");
+			deriveLabel.Visible = deriveList.Visible = (levelBox.Text == "B");
 			deriveList.Items.AddRange(nodeCollection);
 			foreach (XmlNode parent in node.SelectNodes("derive"))
 			{
@@ -94,13 +94,13 @@ namespace Requirement
 		/// </summary>
 		private void InitializeComponent()
 		{
-			this.label1 = new System.Windows.Forms.Label();
-			this.label2 = new System.Windows.Forms.Label();
-			this.label3 = new System.Windows.Forms.Label();
-			this.label4 = new System.Windows.Forms.Label();
-			this.label5 = new System.Windows.Forms.Label();
-			this.label6 = new System.Windows.Forms.Label();
-			this.label7 = new System.Windows.Forms.Label();
+			this.numberLabel = new System.Windows.Forms.Label();
+			this.levelLabel = new System.Windows.Forms.Label();
+			this.titleLabel = new System.Windows.Forms.Label();
+			this.priorityLabel = new System.Windows.Forms.Label();
+			this.creationLabel = new System.Windows.Forms.Label();
+			this.modificationLabel = new System.Windows.Forms.Label();
+			this.deriveLabel = new System.Windows.Forms.Label();
 			this.numberBox = new System.Windows.Forms.TextBox();
 			this.levelBox = new System.Windows.Forms.TextBox();
 			this.titleBox = new System.Windows.Forms.TextBox();
@@ -110,54 +110,54 @@ namespace Requirement
 			this.deriveList = new System.Windows.Forms.CheckedListBox();
 			this.SuspendLayout();
 			// 
-			// label1
+			// numberLabel
 			// 
-			this.label1.Location = new System.Drawing.Point(16, 16);
-			this.label1.Name = "label1";
-			this.label1.Size = new System.Drawing.Size(120, 23);
-			this.label1.Text = "Number";
+			this.numberLabel.Location = new System.Drawing.Point(16, 16);
+			this.numberLabel.Name = "numberLabel";
+			this.numberLabel.Size = new System.Drawing.Size(120, 23);
+			this.numberLabel.Text = "Number";
 			// 
-			// label2
+			// levelLabel
 			// 
-			this.label2.Location = new System.Drawing.Point(16, 48);
-			this.label2.Name = "label2";
-			this.label2.Size = new System.Drawing.Size(120, 23);
-			this.label2.Text = "Level";
+			this.levelLabel.Location = new System.Drawing.Point(16, 48);
+			this.levelLabel.Name = "levelLabel";
+			this.levelLabel.Size = new System.Drawing.Size(120, 23);
+			this.levelLabel.Text = "Level";
 			// 
-			// label3
+			// titleLabel
 			// 
-			this.label3.Location = new System.Drawing.Point(16, 80);
-			this.label3.Name = "label3";
-			this.label3.Size = new System.Drawing.Size(120, 23);
-			this.label3.Text = "Title";
+			this.titleLabel.Location = new System.Drawing.Point(16, 80);
+			this.titleLabel.Name = "titleLabel";
+			this.titleLabel.Size = new System.Drawing.Size(120, 23);
+			this.titleLabel.Text = "Title";
 			// 
-			// label4
+			// priorityLabel
 			// 
-			this.label4.Location = new System.Drawing.Point(16, 112);
-			this.label4.Name = "label4";
-			this.label4.Size = new System.Drawing.Size(120, 23);
-			this.label4.Text = "Priority";
+			this.priorityLabel.Location = new System.Drawing.Point(16, 112);
+			this.priorityLabel.Name = "priorityLabel";
+			this.priorityLabel.Size = new System.Drawing.Size(120, 23);
+			this.priorityLabel.Text = "Priority";
 			// 
-			// label5
+			// creationLabel
 			// 
-			this.label5.Location = new System.Drawing.Point(16, 144);
-			this.label5.Name = "label5";
-			this.label5.Size = new System.Drawing.Size(120, 23);
-			this.label5.Text = "Creation Time";
+			this.creationLabel.Location = new System.Drawing.Point(16, 144);
+			this.creationLabel.Name = "creationLabel";
+			this.creationLabel.Size = new System.Drawing.Size(120, 23);
+			this.creationLabel.Text = "Creation Time";
 			// 
-			// label6
+			// modificationLabel
 			// 
-			this.label6.Location = new System.Drawing.Point(16, 176);
-			this.label6.Name = "label6";
-			this.label6.Size = new System.Drawing.Size(120, 23);
-			this.label6.Text = "Last Modification";
+			this.modificationLabel.Location = new System.Drawing.Point(16, 176);
+			this.modificationLabel.Name = "modificationLabel";
+			this.modificationLabel.Size = new System.Drawing.Size(120, 23);
+			this.modificationLabel.Text = "Last Modification";
 			// 
-			// label7
+			// deriveLabel
 			// 
-			this.label7.Location = new System.Drawing.Point(16, 208);
-			this.label7.Name = "label7";
-			this.label7.Size = new System.Drawing.Size(120, 23);
-			this.label7.Text = "Derived from";
+			this.deriveLabel.Location = new System.Drawing.Point(16, 208);
+			this.deriveLabel.Name = "deriveLabel";
+			this.deriveLabel.Size = new System.Drawing.Size(120, 23);
+			this.deriveLabel.Text = "Derived from";
 			// 
 			// numberBox
 			// 
@@ -218,13 +218,13 @@ namespace Requirement
 			this.AutoScaleBaseSize = new System.Drawing.Size(6, 15);
 			this.ClientSize = new System.Drawing.Size(440, 324);
 			this.Controls.AddRange(new System.Windows.Forms.Control[] {
-																		  this.label1,
-																		  this.label2,
-																		  this.label3,
-																		  this.label4,
-																		  this.label5,
-																		  this.label6,
-																		  this.label7,
+																		  this.numberLabel,
+																		  this.levelLabel,
+																		  this.titleLabel,
+																		  this.priorityLabel,
+																		  this.creationLabel,
+																		  this.modificationLabel,
+																		  this.deriveLabel,
 																		  this.numberBox,
 																		  this.levelBox,
 																		  this.titleBox,

@@ -13,8 +13,8 @@ namespace Requirement
 
 		private string word = "";
 		private TextBox textBox1;
-		private RadioButton radioButton1;
-		private RadioButton radioButton2;
+		private RadioButton numberButton;
+		private RadioButton titleButton;
 		private Button button1;
 		private System.ComponentModel.IContainer components = null;
 
@@ -34,7 +34,7 @@ namespace Requirement
 		/// </summary>
 		public string returnSearchType()
 		{
-			return radioButton1.Checked ? "number" : "title";
+			return numberButton.Checked ? "number" : "title";
 		}
 		/// <summary>
 		/// Clean up any resources being used.
@@ -59,8 +59,8 @@ namespace Requirement
 		private void InitializeComponent()
 		{
 			this.textBox1 = new System.Windows.Forms.TextBox();
-			this.radioButton1 = new System.Windows.Forms.RadioButton();
-			this.radioButton2 = new System.Windows.Forms.RadioButton();
+			this.numberButton = new System.Windows.Forms.RadioButton();
+			this.titleButton = new System.Windows.Forms.RadioButton();
 			this.button1 = new System.Windows.Forms.Button();
 			this.SuspendLayout();
 			// 
@@ -71,22 +71,22 @@ namespace Requirement
 			this.textBox1.Size = new System.Drawing.Size(264, 23);
 			this.textBox1.TabIndex = 0;
 			// 
-			// radioButton1
+			// numberButton
 			// 
-			this.radioButton1.Checked = true;
-			this.radioButton1.Location = new System.Drawing.Point(16, 48);
-			this.radioButton1.Name = "radioButton1";
-			this.radioButton1.Size = new System.Drawing.Size(80, 24);
-			this.radioButton1.TabIndex = 1;
-			this.radioButton1.Text = "number";
+			this.numberButton.Checked = true;
+			this.numberButton.Location = new System.Drawing.Point(16, 48);
+			this.numberButton.Name = "numberButton";
+			this.numberButton.Size = new System.Drawing.Size(80, 24);
+			this.numberButton.TabIndex = 1;
+			this.numberButton.Text = "number";
 			// 
-			// radioButton2
+			// titleButton
 			// 
-			this.radioButton2.Location = new System.Drawing.Point(104, 48);
-			this.radioButton2.Name = "radioButton2";
-			this.radioButton2.Size = new System.Drawing.Size(80, 24);
-			this.radioButton2.TabIndex = 2;
-			this.radioButton2.Text = "title";
+			this.titleButton.Location = new System.Drawing.Point(104, 48);
+			this.titleButton.Name = "titleButton";
+			this.titleButton.Size = new System.Drawing.Size(80, 24);
+			this.titleButton.TabIndex = 2;
+			this.titleButton.Text = "title";
 			// 
 			// button1
 			// 
@@ -104,8 +104,8 @@ namespace Requirement
 			this.ClientSize = new System.Drawing.Size(296, 88);
 			this.Controls.AddRange(new System.Windows.Forms.Control[] {
 																		  this.button1,
-																		  this.radioButton2,
-																		  this.radioButton1,
+																		  this.titleButton,
+																		  this.numberButton,
 																		  this.textBox1});
 			this.Font = new System.Drawing.Font("Times New Roman", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
 			this.Name = "SearchForm";

@@ -115,7 +115,7 @@ namespace Requirement.Tests
 			Assert.Equal("", form.returnWord());
 			form.Show();
 			form.Controls["textBox1"].Text = "Sort";
-			((RadioButton)form.Controls["radioButton2"]).Checked = true;
+			((RadioButton)form.Controls["titleButton"]).Checked = true;
 			((Button)form.Controls["button1"]).PerformClick();
 
 			Assert.Equal("title", form.returnSearchType());
